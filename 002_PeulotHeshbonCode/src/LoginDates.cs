@@ -5,8 +5,8 @@ namespace Peulot_Heshbon.Code
 {
     static class LoginDates
     {
-        public static string TheFile = Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData)
-            + "\\PeulotHeshbon\\login.avi";
+        public static string TheFile = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData),
+            "PeulotHeshbon", "login.avi");
         /// <summary>
         /// Captured once when the class is first used, so every entry from this process shares the
         /// same start time.
