@@ -16,9 +16,13 @@ namespace Peulot_Heshbon.Code
             finally
             {
                 if (firstRun)
+                {
                     LoginDates.FirstRun(DateTime.Now);
+                }
                 else
+                {
                     LoginDates.AddLogin(DateTime.Now);
+                }
             }
         }
 
