@@ -63,6 +63,8 @@ public class ServerIOTests : IClassFixture<FtpServer>
         File.WriteAllBytes(Path.Combine(local, "up.bin"), everyByte);
         Assert.Equal("True", Run("upload", Path.Combine(local, "up.bin"), server.Uri + "up.bin"));
         Assert.Equal(everyByte, File.ReadAllBytes(Path.Combine(server.Folder, "up.bin")));
+        ServerIO.UploadFile1(server.Uri + "up1.bin", Path.Combine(local, "up.bin"));
+        Assert.Equal(everyByte, File.ReadAllBytes(Path.Combine(server.Folder, "up1.bin")));
     }
 
     [Fact]

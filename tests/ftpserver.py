@@ -7,5 +7,4 @@ from pyftpdlib.servers import FTPServer
 folder, port = sys.argv[1], int(sys.argv[2])
 FTPHandler.authorizer = DummyAuthorizer()
 FTPHandler.authorizer.add_user("FTP_USERNAME", "FTP_PASSWORD", folder, perm="elrwd")
-FTPHandler.authorizer.add_anonymous(folder, perm="elrwd")
 FTPServer(("127.0.0.1", port), FTPHandler).serve_forever()

@@ -116,8 +116,8 @@ namespace Evbetec.Register
 		 */
 		public static Properties ReadFile(string path) {
 			Properties p = new Properties();
-			FileStream fs = new FileStream(path,FileMode.Open,FileAccess.Read);
-			BinaryReader br = new BinaryReader(fs,Encoding.UTF8);
+			using FileStream fs = new FileStream(path,FileMode.Open,FileAccess.Read);
+			using BinaryReader br = new BinaryReader(fs,Encoding.UTF8);
 			p.creationDateTime = new DateTime(br.ReadInt32(),br.ReadInt32(),br.ReadInt32(),br.ReadInt32(),br.ReadInt32(),br.ReadInt32());
 			p.FolderForData=br.ReadString();
 			p.computerType=ComputerTypeMethods.Convert(br.ReadString());
@@ -140,8 +140,8 @@ namespace Evbetec.Register
 		 */
 		public static bool WriteFile(string path, Properties p) {
 			try {
-				FileStream fs = new FileStream(path,FileMode.Append,FileAccess.Write );
-				BinaryWriter bw = new BinaryWriter(fs,Encoding.UTF8);
+				using FileStream fs = new FileStream(path,FileMode.Append,FileAccess.Write );
+				using BinaryWriter bw = new BinaryWriter(fs,Encoding.UTF8);
 				bw.Write(p.creationDateTime.Year);
 				bw.Write(p.creationDateTime.Month);
 				bw.Write(p.creationDateTime.Day);

@@ -17,12 +17,8 @@ namespace Peulot_Heshbon.Code
             request.Credentials = new NetworkCredential("FTP_USERNAME", "FTP_PASSWORD");
 
             // Copy the contents of the file to the request stream.
-            StreamReader sourceStream = new StreamReader(FromPath);
-            // The file is read as text and re-encoded as UTF-8, so the uploaded bytes can differ
-            // from the source, for example for binary files or other encodings.
-            byte[] fileContents = System.Text.Encoding.UTF8.GetBytes(sourceStream.ReadToEnd());
-            sourceStream.Close();
-            // ContentLength is the byte count after encoding, not the character count.
+            byte[] fileContents = File.ReadAllBytes(FromPath);
+            // ContentLength is the file's byte count.
             request.ContentLength = fileContents.Length;
 
             Stream requestStream = request.GetRequestStream();
@@ -49,8 +45,8 @@ namespace Peulot_Heshbon.Code
 
             // Copy the contents of the file to the request stream.
        
-            Stream requestStream = request.GetRequestStream();
-            FileStream fileStream = File.OpenRead(pathFrom);
+            using Stream requestStream = request.GetRequestStream();
+            using FileStream fileStream = File.OpenRead(pathFrom);
             int buffLength = 1024;
             byte[] buff = new byte[buffLength];
             // Read returns 0 only at end of file, so the last pass writes zero bytes and then ends
@@ -68,9 +64,10 @@ namespace Peulot_Heshbon.Code
             fileStream.Close();
             requestStream.Close();
 
-
-            // True is returned whenever no exception was thrown, since no server response is read
-            // here.
+            // The upload is completed and its status checked when the response is fetched; a server
+            // error surfaces here as a WebException.
+            FtpWebResponse response = (FtpWebResponse)request.GetResponse();
+            response.Close();
             return true;
         }
 
@@ -85,7 +82,7 @@ namespace Peulot_Heshbon.Code
             FtpWebRequest request = (FtpWebRequest)WebRequest.Create(serverUri);
             request.Method = WebRequestMethods.Ftp.DeleteFile;
 
-            // No credentials are set on this request, so the server sees the default login.
+            request.Credentials = new NetworkCredential("FTP_USERNAME", "FTP_PASSWORD");
             FtpWebResponse response = (FtpWebResponse)request.GetResponse();
             Console.WriteLine("Delete status: {0}", response.StatusDescription);
             response.Close();
